@@ -1,0 +1,14 @@
+using Entities.SAINTEntities;
+using Repository.SACORRELSIS;
+
+namespace Services.SACORRELSISService
+{
+    public interface ISACORRELSISService
+    {
+        /// <summary>
+        /// Reads the current value without advancing it, unlike GetNextCorrel.
+        /// </summary>
+        Task<string> GetCurrentCorrel(string fieldName);
+        Task<string> GetNextCorrel(string fieldName);
+    }
+}
