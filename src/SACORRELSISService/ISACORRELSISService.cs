@@ -1,5 +1,4 @@
 using Entities.SAINTEntities;
-using Repository.SACORRELSIS;
 
 namespace Services.SACORRELSISService
 {

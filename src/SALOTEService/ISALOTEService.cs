@@ -1,5 +1,4 @@
 using Entities.SAINTEntities;
-using Repository.SALOTE;
 
 namespace Services.SALOTEService
 {

@@ -1,0 +1,6 @@
+namespace Entities.APPDtos.CXC.DocumentDetailed
+{
+    public class DocumentDetailedDto
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Entities.SAINTEntities
+{
+    public class SACONFEntity
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Entities.SAINTEntities
+{
+    public class SACORRELSISEntity
+    {
+        public string FieldName { get; set; } = string.Empty;
+        public int Value { get; set; }
+    }
+}

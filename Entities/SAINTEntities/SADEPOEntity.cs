@@ -1,0 +1,7 @@
+namespace Entities.SAINTEntities
+{
+    public class SADEPOEntity
+    {
+        public string CodUbic { get; set; } = string.Empty;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Entities.SAINTEntities
+{
+    public class SAESTAEntity
+    {
+        public string CodEsta { get; set; } = string.Empty;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Entities.SAINTEntities
+{
+    public class SAINSTAEntity
+    {
+        public int CodInst { get; set; }
+    }
+}

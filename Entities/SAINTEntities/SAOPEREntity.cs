@@ -1,0 +1,7 @@
+namespace Entities.SAINTEntities
+{
+    public class SAOPEREntity
+    {
+        public string CodOper { get; set; } = string.Empty;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Entities.SAINTEntities
+{
+    public class SAPROVEntity
+    {
+        public string CodProv { get; set; } = string.Empty;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Entities.SAINTEntities
+{
+    public class SATARJEntity
+    {
+        public string CodTarj { get; set; } = string.Empty;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Entities.SAINTEntities
+{
+    public class SATAXESEntity
+    {
+        public string CodTaxs { get; set; } = string.Empty;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Entities.SAINTEntities
+{
+    public class SAVENDEntity
+    {
+        public string CodVend { get; set; } = string.Empty;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Entities.SAINTEntities
+{
+    public class SBCTASEntity
+    {
+        public string CodCta { get; set; } = string.Empty;
+    }
+}

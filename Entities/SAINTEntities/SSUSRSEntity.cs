@@ -1,0 +1,8 @@
+namespace Entities.SAINTEntities
+{
+    public class SSUSRSEntity
+    {
+        public string CodUsua { get; set; } = string.Empty;
+        public string SData1 { get; set; } = string.Empty;
+    }
+}

@@ -1,0 +1,76 @@
+using Microsoft.EntityFrameworkCore;
+using System.Linq.Expressions;
+
+namespace Repository
+{
+    /// <summary>
+    /// Opens a short-lived context per call, and turns an exception into its message (the inner
+    /// exception's when there is one) for the (…, bool success, string message) results.
+    /// </summary>
+    public abstract class RepositoryBase
+    {
+        private readonly DbContextOptions<AppDbContext> _options;
+
+        protected RepositoryBase(DbContextOptions<AppDbContext> options)
+        {
+            _options = options;
+        }
+
+        protected AppDbContext NewContext()
+        {
+            return new AppDbContext(_options);
+        }
+
+        protected static string ErrorMessage(Exception e)
+        {
+            return e.InnerException is null ? e.Message : e.InnerException.Message;
+        }
+
+        protected async Task<(bool, string)> SaveAsync(Action<AppDbContext> change)
+        {
+            try
+            {
+                using var db = NewContext();
+                change(db);
+                await db.SaveChangesAsync();
+                return (true, string.Empty);
+            }
+            catch (Exception e)
+            {
+                return (false, ErrorMessage(e));
+            }
+        }
+
+        protected async Task<(bool, string)> DeleteAsync<T>(Expression<Func<T, bool>> predicate, string notFound) where T : class
+        {
+            try
+            {
+                using var db = NewContext();
+                return await db.Set<T>().Where(predicate).ExecuteDeleteAsync() > 0 ? (true, string.Empty) : (false, notFound);
+            }
+            catch (Exception e)
+            {
+                return (false, ErrorMessage(e));
+            }
+        }
+
+        protected async Task<(T?, bool, string)> FindOneAsync<T>(Expression<Func<T, bool>> predicate, string notFound) where T : class
+        {
+            try
+            {
+                using var db = NewContext();
+                var row = await db.Set<T>().AsNoTracking().FirstOrDefaultAsync(predicate);
+                return row is null ? (null, false, notFound) : (row, true, string.Empty);
+            }
+            catch (Exception e)
+            {
+                return (null, false, ErrorMessage(e));
+            }
+        }
+
+        protected static async Task<(List<T>, int)> PageAsync<T>(IQueryable<T> query, int skip, int take)
+        {
+            return (await query.Skip(skip).Take(take).ToListAsync(), await query.CountAsync());
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using Entities.APPDtos;
+using Entities.SAINTEntities;
+using Microsoft.EntityFrameworkCore;
+
+namespace Repository.SACLIERepository
+{
+    public class SACLIERepository : RepositoryBase, ISACLIERepository
+    {
+        public SACLIERepository(DbContextOptions<AppDbContext> options) : base(options)
+        {
+        }
+
+        public async Task<(bool, string)> AddClientAsync(SACLIEEntity client)
+        {
+            return await SaveAsync(db => db.Add(client));
+        }
+
+        public async Task<(bool, string)> UpdateClientAsync(SACLIEEntity client)
+        {
+            return await SaveAsync(db => db.Update(client));
+        }
+
+        public async Task<(bool, string)> DeleteClientAsync(string codclie)
+        {
+            return await DeleteAsync<SACLIEEntity>(c => c.CodClie == codclie, "Client not found");
+        }
+
+        public async Task<(ICollection<SACLIEEntity>?, int, bool, string)> GetAllClientsWithFilterAsync(string filter, bool onlyWithBalance, int skip, int take)
+        {
+            try
+            {
+                using var db = NewContext();
+                var query = db.Set<SACLIEEntity>().Where(c => string.IsNullOrEmpty(filter) || c.CodClie.Contains(filter) || c.Descrip.Contains(filter));
+                if (onlyWithBalance)
+                {
+                    query = query.Where(c => c.Saldo > 0);
+                }
+                var (clients, total) = await PageAsync(query.OrderBy(c => c.CodClie), skip, take);
+                return (clients, total, true, string.Empty);
+            }
+            catch (Exception e)
+            {
+                return (null, 0, false, ErrorMessage(e));
+            }
+        }
+
+        public async Task<(SACLIEEntity?, bool, string)> GetClientByCodClieAsync(string codclie)
+        {
+            return await FindOneAsync<SACLIEEntity>(c => c.CodClie == codclie, "Client not found");
+        }
+
+        public ICollection<ClientHistoryDto> GetClientHistory(string codclie)
+        {
+            using var db = NewContext();
+            return db.Set<SAFACTEntity>().Where(f => f.CodClie == codclie).OrderByDescending(f => f.Fecha)
+                .Select(f => new ClientHistoryDto { TipoFac = f.TipoFac, NumeroD = f.NumeroD, Fecha = f.Fecha, Total = f.Total })
+                .ToList();
+        }
+    }
+}

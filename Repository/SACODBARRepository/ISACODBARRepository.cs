@@ -1,0 +1,7 @@
+namespace Repository.SACODBARRepository
+{
+    public interface ISACODBARRepository
+    {
+        ICollection<string> SearchAllCodBarsByCodProd(string codprod);
+    }
+}

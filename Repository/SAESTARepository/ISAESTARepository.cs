@@ -1,0 +1,7 @@
+namespace Repository.SAESTARepository
+{
+    public interface ISAESTARepository
+    {
+        string? GetCurrentCodEsta();
+    }
+}

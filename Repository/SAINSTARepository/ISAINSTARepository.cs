@@ -1,0 +1,7 @@
+namespace Repository.SAINSTARepository
+{
+    public interface ISAINSTARepository
+    {
+        Task<string> GetORDERBYFIELDByCodInst(int codInst);
+    }
+}
