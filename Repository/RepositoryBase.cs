@@ -68,9 +68,40 @@ namespace Repository
             }
         }
 
-        protected static async Task<(List<T>, int)> PageAsync<T>(IQueryable<T> query, int skip, int take)
+        protected async Task<(ICollection<T>, bool, string)> ListAsync<T>(Func<IQueryable<T>, IQueryable<T>> query) where T : class
         {
-            return (await query.Skip(skip).Take(take).ToListAsync(), await query.CountAsync());
+            try
+            {
+                using var db = NewContext();
+                return (await query(db.Set<T>().AsNoTracking()).ToListAsync(), true, string.Empty);
+            }
+            catch (Exception e)
+            {
+                return (new List<T>(), false, ErrorMessage(e));
+            }
+        }
+
+        /// <summary>
+        /// Up to take rows of the ordered query from skip, and the total count of its rows.
+        /// </summary>
+        protected async Task<(List<T>, int)> PageAsync<T>(Func<IQueryable<T>, IQueryable<T>> query, int skip, int take) where T : class
+        {
+            using var db = NewContext();
+            var rows = query(db.Set<T>().AsNoTracking());
+            return (await rows.Skip(skip).Take(take).ToListAsync(), await rows.CountAsync());
+        }
+
+        protected async Task<(ICollection<T>?, int, bool, string)> PageWithTotalAsync<T>(Func<IQueryable<T>, IQueryable<T>> query, int skip, int take) where T : class
+        {
+            try
+            {
+                var (rows, total) = await PageAsync(query, skip, take);
+                return (rows, total, true, string.Empty);
+            }
+            catch (Exception e)
+            {
+                return (null, 0, false, ErrorMessage(e));
+            }
         }
     }
 }

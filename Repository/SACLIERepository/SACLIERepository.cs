@@ -27,21 +27,10 @@ namespace Repository.SACLIERepository
 
         public async Task<(ICollection<SACLIEEntity>?, int, bool, string)> GetAllClientsWithFilterAsync(string filter, bool onlyWithBalance, int skip, int take)
         {
-            try
-            {
-                using var db = NewContext();
-                var query = db.Set<SACLIEEntity>().Where(c => string.IsNullOrEmpty(filter) || c.CodClie.Contains(filter) || c.Descrip.Contains(filter));
-                if (onlyWithBalance)
-                {
-                    query = query.Where(c => c.Saldo > 0);
-                }
-                var (clients, total) = await PageAsync(query.OrderBy(c => c.CodClie), skip, take);
-                return (clients, total, true, string.Empty);
-            }
-            catch (Exception e)
-            {
-                return (null, 0, false, ErrorMessage(e));
-            }
+            return await PageWithTotalAsync<SACLIEEntity>(q => q
+                .Where(c => string.IsNullOrEmpty(filter) || c.CodClie.Contains(filter) || c.Descrip.Contains(filter))
+                .Where(c => !onlyWithBalance || c.Saldo > 0)
+                .OrderBy(c => c.CodClie), skip, take);
         }
 
         public async Task<(SACLIEEntity?, bool, string)> GetClientByCodClieAsync(string codclie)

@@ -50,9 +50,7 @@ namespace Services.SAOPERService
         {
             try
             {
-                // This calls the purchases query, so sales get the same operation types as
-                // purchases.
-                var response = await _saoperRepository.GetAllOperationTypesForPurchases();
+                var response = await _saoperRepository.GetAllOperationTypesForSales();
                 return (response, true, string.Empty);
             }
             catch (Exception e)
