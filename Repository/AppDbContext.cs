@@ -36,6 +36,7 @@ namespace Repository
             modelBuilder.Entity<SATAXESEntity>().HasKey(e => e.CodTaxs);
             modelBuilder.Entity<SAVENDEntity>().HasKey(e => e.CodVend);
             modelBuilder.Entity<SBCTASEntity>().HasKey(e => e.CodCta);
+            modelBuilder.Entity<SSFIELDPERMEntity>().HasKey(e => new { e.CodUsua, e.TableName, e.FieldName });
             modelBuilder.Entity<SSPARMEntity>().HasKey(e => new { e.CodUsua, e.Modulo, e.Parametro });
             modelBuilder.Entity<SSUSRSEntity>().HasKey(e => e.CodUsua);
             foreach (var entity in modelBuilder.Model.GetEntityTypes())

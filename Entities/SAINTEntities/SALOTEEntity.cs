@@ -5,5 +5,6 @@ namespace Entities.SAINTEntities
         public string CodProd { get; set; } = string.Empty;
         public string CodUbic { get; set; } = string.Empty;
         public string NroLote { get; set; } = string.Empty;
+        public decimal Cantidad { get; set; }
     }
 }

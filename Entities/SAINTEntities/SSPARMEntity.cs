@@ -5,5 +5,6 @@ namespace Entities.SAINTEntities
         public string CodUsua { get; set; } = string.Empty;
         public int Modulo { get; set; }
         public int Parametro { get; set; }
+        public string? Valor { get; set; }
     }
 }

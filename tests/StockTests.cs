@@ -1,0 +1,141 @@
+using Entities.SAINTEntities;
+using Repository;
+using Services.SADEPOService;
+using Services.SAEXISService;
+using Services.SAFACTService;
+using Services.SALOTEService;
+using Services.SAPRODService;
+using Services.SASERIService;
+using Services.SSUSRSService;
+
+namespace Tests
+{
+    [Collection("CurrentUser")]
+    public class StockTests : TestContainer
+    {
+        public StockTests()
+        {
+            Seed(new SADEPOEntity { CodUbic = "W1", Descrip = "Main", Activo = 1, BranchID = 1 },
+                new SADEPOEntity { CodUbic = "W2", Descrip = "Back", Activo = 1, BranchID = 1 },
+                new SADEPOEntity { CodUbic = "W3", Descrip = "Other branch", Activo = 1, BranchID = 2 },
+                new SADEPOEntity { CodUbic = "W4", Descrip = "Closed", BranchID = 1 },
+                new SAPRODEntity { CodProd = "P1", Descrip = "Drill", Activo = 1, Precio1 = 10, Precio2 = 9, Precio3 = 8 },
+                new SAPRODEntity { CodProd = "P2", Descrip = "Drill bit", Activo = 1 },
+                new SAPRODEntity { CodProd = "P3", Descrip = "Old drill" },
+                new SAEXISEntity { CodProd = "P1", CodUbic = "W1", Existen = 5 },
+                new SAEXISEntity { CodProd = "P1", CodUbic = "W3", Existen = 7 },
+                new SAEXISEntity { CodProd = "P1", CodUbic = "W4", Existen = 1 });
+        }
+
+        [Fact]
+        public async Task ActiveProductsCarryTheirExistenceInTheBranch()
+        {
+            var (products, count) = await Resolve<ISAPRODService>().GetAllActiveProductsWithExistenceByCodUbic(0, "Drill", 1);
+            Assert.Equal(2, count);
+            Assert.Equal(new[] { ("P1", 6m), ("P2", 0m) }, products.Select(p => (p.CodProd, p.Existen)));
+        }
+
+        [Fact]
+        public async Task ProductsAreFoundWithTheirPricesAndBarcodes()
+        {
+            Seed(new SACODBAREntity { CodProd = "P1", CodBar = "770" }, new SACODBAREntity { CodProd = "P1", CodBar = "771" });
+            var service = Resolve<ISAPRODService>();
+            Assert.Single(service.FindByCodProd("P1"));
+            Assert.Equal(3, service.FindByDescrip("rill").Count);
+            Assert.Equal((10m, 9m, 8m), await service.GetPricesOfProductByCodProd("P1"));
+            Assert.Equal(new[] { "770", "771" }, service.SearchAllCodBarsByCodProd("P1"));
+        }
+
+        [Fact]
+        public async Task StockIsGivenPerWarehouseAndSummedOverTheBranch()
+        {
+            var service = Resolve<ISAEXISService>();
+            var (warehouses, success, _) = await service.GetAllWarehousesInformationByCodProdAndBranchID("P1", 1);
+            Assert.True(success);
+            Assert.Equal(new[] { ("W1", "Main", 5m), ("W2", "Back", 0m), ("W4", "Closed", 1m) }, warehouses.Select(w => (w.CodUbic, w.Descrip, w.Existen)));
+            Assert.Equal(7, service.GetCurrentExistence("P1", "W3"));
+            Assert.Equal(12, await service.GetCurrentExistenceByBranchID("P1", 2) + await service.GetCurrentExistenceByBranchID("P1", 1) - 1);
+        }
+
+        [Fact]
+        public async Task ActiveWarehousesArePagedListedByBranchAndFoundByCode()
+        {
+            var service = Resolve<ISADEPOService>();
+            var (warehouses, count) = await service.GetAllActiveWarehouses(1, "");
+            Assert.Equal(3, count);
+            Assert.Equal(new[] { "W2", "W3" }, warehouses.Select(w => w.CodUbic));
+            Assert.Equal(new[] { "W1", "W2" }, (await service.GetAllActiveWarehousesByBranchID(1)).warehouses.Select(w => w.CodUbic));
+            Assert.Equal("Back", (await service.SearchByCodDepo("W2")).warehouse.Descrip);
+            Assert.False((await service.SearchByCodDepo("W9")).success);
+        }
+
+        [Fact]
+        public async Task BatchesAndSerialsAreListedPerWarehouse()
+        {
+            Seed(new SALOTEEntity { CodProd = "P2", CodUbic = "W1", NroLote = "L1", Cantidad = 4 },
+                new SALOTEEntity { CodProd = "P2", CodUbic = "W1", NroLote = "L2" },
+                new SASERIEntity { CodProd = "P1", CodUbic = "W1", NroSerial = "S1" },
+                new SASERIEntity { CodProd = "P1", CodUbic = "W2", NroSerial = "S2" });
+            var batches = Resolve<ISALOTEService>();
+            Assert.Equal(2, (await batches.GetBatchListByCodProdAndCodUbic("P2", "W1")).Count());
+            Assert.Equal(4, (await batches.FindBatchByNroLoteAndCodUbic("P2", "W1", "L1"))!.Cantidad);
+            Assert.Null(await batches.FindBatchByNroLoteAndCodUbic("P2", "W2", "L1"));
+            Assert.Equal("S1", Assert.Single(await Resolve<ISASERIService>().GetAllSeialsByCodProdAndCodUbic("P1", "W1")).NroSerial);
+        }
+
+        [Fact]
+        public async Task AnOrderCommitsStockAndItsDeletionUndoesIt()
+        {
+            Seed(new SAPRODEntity { CodProd = "SV", Descrip = "Service" },
+                new SAEXISEntity { CodProd = "P2", CodUbic = "W1" },
+                new SAEXISEntity { CodProd = "SV", CodUbic = "W1" },
+                new SALOTEEntity { CodProd = "P2", CodUbic = "W1", NroLote = "L1", Cantidad = 10 },
+                new SASERIEntity { CodProd = "P1", CodUbic = "W1", NroSerial = "S1" });
+            var service = Resolve<ISAFACTService>();
+            var order = new SAFACTEntity { TipoFac = "E", NumeroD = "100", BranchID = 1 };
+            order.InvoiceItems.Add(new SAFACTItemEntity { CodItem = "P1", Cantidad = 1, CodUbic = "W1", DEsSeri = 1 });
+            order.InvoiceItems.Add(new SAFACTItemEntity { CodItem = "P2", Cantidad = 3, CodUbic = "W1", DEsLote = 1, NroLote = "L1" });
+            order.InvoiceItems.Add(new SAFACTItemEntity { CodItem = "SV", Cantidad = 2, CodUbic = "W1", EsServ = 1 });
+            order.Serials.Add(new SAFACTSerialEntity { CodItem = "P1", NroSerial = "S1", CodUbic = "W1" });
+
+            Assert.True((await service.InsertNewOrder(order)).succcess);
+            Assert.Equal((1m, 3m, 0m, 1m, 3m, 0m, 7m, 0), Stock());
+
+            var stored = service.GetDocumentsByDocumentTypeAndInvoiceNumber("E", "100")!;
+            Assert.Equal((3, 1), (stored.InvoiceItems.Count, stored.Serials.Count));
+            Assert.True((await service.DeleteInvoiceFile(stored)).success);
+            Assert.Equal((0m, 0m, 0m, 0m, 0m, 0m, 10m, 1), Stock());
+            Assert.Null(service.GetDocumentsByDocumentTypeAndInvoiceNumber("E", "100"));
+        }
+
+        [Fact]
+        public async Task DeletingAnOrderThatIsNotThereFails()
+        {
+            var (success, message) = await Resolve<ISAFACTService>().DeleteInvoiceFile(new SAFACTEntity { TipoFac = "E", NumeroD = "404" });
+            Assert.False(success);
+            Assert.NotEmpty(message);
+        }
+
+        [Fact]
+        public void OrdersOfTheCurrentBranchAreListed()
+        {
+            var branch = Resolve<ISSUSRSService>().GetCurrentUserBranchID() ?? 0;
+            Seed(new SAFACTEntity { TipoFac = "E", NumeroD = "1", BranchID = branch },
+                new SAFACTEntity { TipoFac = "E", NumeroD = "2", BranchID = branch },
+                new SAFACTEntity { TipoFac = "E", NumeroD = "3", BranchID = branch + 1 },
+                new SAFACTEntity { TipoFac = "F", NumeroD = "4", BranchID = branch });
+            var (orders, count) = Resolve<ISAFACTService>().GetAllDocumentsByDocumentTypeAndFilter("E", 1, "");
+            Assert.Equal(2, count);
+            Assert.Equal("2", Assert.Single(orders).NumeroD);
+        }
+
+        private (decimal, decimal, decimal, decimal, decimal, decimal, decimal, int) Stock()
+        {
+            using var db = new AppDbContext(Resolve<Microsoft.EntityFrameworkCore.DbContextOptions<AppDbContext>>());
+            decimal Product(string code) => db.Set<SAPRODEntity>().Single(p => p.CodProd == code).Comprom;
+            decimal Warehouse(string code) => db.Set<SAEXISEntity>().Single(e => e.CodProd == code && e.CodUbic == "W1").Comprom;
+            return (Product("P1"), Product("P2"), Product("SV"), Warehouse("P1"), Warehouse("P2"), Warehouse("SV"),
+                db.Set<SALOTEEntity>().Single().Cantidad, db.Set<SASERIEntity>().Count());
+        }
+    }
+}
