@@ -14,6 +14,8 @@ namespace Repository
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
+            modelBuilder.Entity<SAACXPEntity>().HasKey(e => e.NroUnico);
+            modelBuilder.Entity<SAACXPApplicationEntity>();
             modelBuilder.Entity<SACLIEEntity>().HasKey(e => e.CodClie);
             modelBuilder.Entity<SACODBAREntity>().HasKey(e => new { e.CodProd, e.CodBar });
             modelBuilder.Entity<SACONFEntity>();

@@ -28,10 +28,27 @@ namespace Repository
 
         protected async Task<(bool, string)> SaveAsync(Action<AppDbContext> change)
         {
+            return await SaveAsync(db =>
+            {
+                change(db);
+                return Task.FromResult<string?>(null);
+            });
+        }
+
+        /// <summary>
+        /// Saves what change does, unless it returns a refusal: then nothing is written and the
+        /// refusal is the message.
+        /// </summary>
+        protected async Task<(bool, string)> SaveAsync(Func<AppDbContext, Task<string?>> change)
+        {
             try
             {
                 using var db = NewContext();
-                change(db);
+                var refusal = await change(db);
+                if (refusal is not null)
+                {
+                    return (false, refusal);
+                }
                 await db.SaveChangesAsync();
                 return (true, string.Empty);
             }

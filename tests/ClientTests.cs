@@ -1,3 +1,4 @@
+using Autofac;
 using Entities.SAINTEntities;
 using Services.SACLIEService;
 
@@ -10,6 +11,13 @@ namespace Tests
         public ClientTests()
         {
             _service = Resolve<ISACLIEService>();
+        }
+
+        [Fact]
+        public void EveryServiceResolvesFromTheModule()
+        {
+            var services = typeof(Services.ServicesModule).Assembly.GetTypes().Where(t => t.IsInterface && t.Name.EndsWith("Service"));
+            Assert.All(services, s => Assert.NotNull(Container.Resolve(s)));
         }
 
         [Fact]

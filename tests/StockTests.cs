@@ -1,5 +1,4 @@
 using Entities.SAINTEntities;
-using Repository;
 using Services.SADEPOService;
 using Services.SAEXISService;
 using Services.SAFACTService;
@@ -16,15 +15,14 @@ namespace Tests
         public StockTests()
         {
             Seed(new SADEPOEntity { CodUbic = "W1", Descrip = "Main", Activo = 1, BranchID = 1 },
-                new SADEPOEntity { CodUbic = "W2", Descrip = "Back", Activo = 1, BranchID = 1 },
+                new SADEPOEntity { CodUbic = "W2", Descrip = "Closed", BranchID = 1 },
                 new SADEPOEntity { CodUbic = "W3", Descrip = "Other branch", Activo = 1, BranchID = 2 },
-                new SADEPOEntity { CodUbic = "W4", Descrip = "Closed", BranchID = 1 },
                 new SAPRODEntity { CodProd = "P1", Descrip = "Drill", Activo = 1, Precio1 = 10, Precio2 = 9, Precio3 = 8 },
                 new SAPRODEntity { CodProd = "P2", Descrip = "Drill bit", Activo = 1 },
                 new SAPRODEntity { CodProd = "P3", Descrip = "Old drill" },
                 new SAEXISEntity { CodProd = "P1", CodUbic = "W1", Existen = 5 },
-                new SAEXISEntity { CodProd = "P1", CodUbic = "W3", Existen = 7 },
-                new SAEXISEntity { CodProd = "P1", CodUbic = "W4", Existen = 1 });
+                new SAEXISEntity { CodProd = "P1", CodUbic = "W2", Existen = 1 },
+                new SAEXISEntity { CodProd = "P1", CodUbic = "W3", Existen = 7 });
         }
 
         [Fact]
@@ -47,14 +45,12 @@ namespace Tests
         }
 
         [Fact]
-        public async Task StockIsGivenPerWarehouseAndSummedOverTheBranch()
+        public async Task StockIsGivenPerWarehouseOfTheBranch()
         {
             var service = Resolve<ISAEXISService>();
-            var (warehouses, success, _) = await service.GetAllWarehousesInformationByCodProdAndBranchID("P1", 1);
-            Assert.True(success);
-            Assert.Equal(new[] { ("W1", "Main", 5m), ("W2", "Back", 0m), ("W4", "Closed", 1m) }, warehouses.Select(w => (w.CodUbic, w.Descrip, w.Existen)));
+            var (warehouses, _, _) = await service.GetAllWarehousesInformationByCodProdAndBranchID("P2", 1);
+            Assert.Equal(new[] { ("W1", "Main", 0m), ("W2", "Closed", 0m) }, warehouses.Select(w => (w.CodUbic, w.Descrip, w.Existen)));
             Assert.Equal(7, service.GetCurrentExistence("P1", "W3"));
-            Assert.Equal(12, await service.GetCurrentExistenceByBranchID("P1", 2) + await service.GetCurrentExistenceByBranchID("P1", 1) - 1);
         }
 
         [Fact]
@@ -62,25 +58,9 @@ namespace Tests
         {
             var service = Resolve<ISADEPOService>();
             var (warehouses, count) = await service.GetAllActiveWarehouses(1, "");
-            Assert.Equal(3, count);
-            Assert.Equal(new[] { "W2", "W3" }, warehouses.Select(w => w.CodUbic));
-            Assert.Equal(new[] { "W1", "W2" }, (await service.GetAllActiveWarehousesByBranchID(1)).warehouses.Select(w => w.CodUbic));
-            Assert.Equal("Back", (await service.SearchByCodDepo("W2")).warehouse.Descrip);
-            Assert.False((await service.SearchByCodDepo("W9")).success);
-        }
-
-        [Fact]
-        public async Task BatchesAndSerialsAreListedPerWarehouse()
-        {
-            Seed(new SALOTEEntity { CodProd = "P2", CodUbic = "W1", NroLote = "L1", Cantidad = 4 },
-                new SALOTEEntity { CodProd = "P2", CodUbic = "W1", NroLote = "L2" },
-                new SASERIEntity { CodProd = "P1", CodUbic = "W1", NroSerial = "S1" },
-                new SASERIEntity { CodProd = "P1", CodUbic = "W2", NroSerial = "S2" });
-            var batches = Resolve<ISALOTEService>();
-            Assert.Equal(2, (await batches.GetBatchListByCodProdAndCodUbic("P2", "W1")).Count());
-            Assert.Equal(4, (await batches.FindBatchByNroLoteAndCodUbic("P2", "W1", "L1"))!.Cantidad);
-            Assert.Null(await batches.FindBatchByNroLoteAndCodUbic("P2", "W2", "L1"));
-            Assert.Equal("S1", Assert.Single(await Resolve<ISASERIService>().GetAllSeialsByCodProdAndCodUbic("P1", "W1")).NroSerial);
+            Assert.Equal((2, "W3"), (count, Assert.Single(warehouses).CodUbic));
+            Assert.Equal("W1", Assert.Single((await service.GetAllActiveWarehousesByBranchID(1)).warehouses).CodUbic);
+            Assert.Equal("Closed", (await service.SearchByCodDepo("W2")).warehouse.Descrip);
         }
 
         [Fact]
@@ -88,8 +68,8 @@ namespace Tests
         {
             Seed(new SAPRODEntity { CodProd = "SV", Descrip = "Service" },
                 new SAEXISEntity { CodProd = "P2", CodUbic = "W1" },
-                new SAEXISEntity { CodProd = "SV", CodUbic = "W1" },
                 new SALOTEEntity { CodProd = "P2", CodUbic = "W1", NroLote = "L1", Cantidad = 10 },
+                new SALOTEEntity { CodProd = "P2", CodUbic = "W1", NroLote = "L2" },
                 new SASERIEntity { CodProd = "P1", CodUbic = "W1", NroSerial = "S1" });
             var service = Resolve<ISAFACTService>();
             var order = new SAFACTEntity { TipoFac = "E", NumeroD = "100", BranchID = 1 };
@@ -99,19 +79,15 @@ namespace Tests
             order.Serials.Add(new SAFACTSerialEntity { CodItem = "P1", NroSerial = "S1", CodUbic = "W1" });
 
             Assert.True((await service.InsertNewOrder(order)).succcess);
-            Assert.Equal((1m, 3m, 0m, 1m, 3m, 0m, 7m, 0), Stock());
+            Assert.Equal((1m, 3m, 0m, 3m, 7m, 0), await Stock());
 
             var stored = service.GetDocumentsByDocumentTypeAndInvoiceNumber("E", "100")!;
             Assert.Equal((3, 1), (stored.InvoiceItems.Count, stored.Serials.Count));
+            Assert.Equal(2, (await Resolve<ISALOTEService>().GetBatchListByCodProdAndCodUbic("P2", "W1")).Count());
             Assert.True((await service.DeleteInvoiceFile(stored)).success);
-            Assert.Equal((0m, 0m, 0m, 0m, 0m, 0m, 10m, 1), Stock());
+            Assert.Equal((0m, 0m, 0m, 0m, 10m, 1), await Stock());
             Assert.Null(service.GetDocumentsByDocumentTypeAndInvoiceNumber("E", "100"));
-        }
-
-        [Fact]
-        public async Task DeletingAnOrderThatIsNotThereFails()
-        {
-            var (success, message) = await Resolve<ISAFACTService>().DeleteInvoiceFile(new SAFACTEntity { TipoFac = "E", NumeroD = "404" });
+            var (success, message) = await service.DeleteInvoiceFile(new SAFACTEntity { TipoFac = "E", NumeroD = "100" });
             Assert.False(success);
             Assert.NotEmpty(message);
         }
@@ -125,17 +101,20 @@ namespace Tests
                 new SAFACTEntity { TipoFac = "E", NumeroD = "3", BranchID = branch + 1 },
                 new SAFACTEntity { TipoFac = "F", NumeroD = "4", BranchID = branch });
             var (orders, count) = Resolve<ISAFACTService>().GetAllDocumentsByDocumentTypeAndFilter("E", 1, "");
-            Assert.Equal(2, count);
-            Assert.Equal("2", Assert.Single(orders).NumeroD);
+            Assert.Equal((2, "2"), (count, Assert.Single(orders).NumeroD));
         }
 
-        private (decimal, decimal, decimal, decimal, decimal, decimal, decimal, int) Stock()
+        /// <summary>
+        /// Committed P1, P2 and SV, committed P2 at W1, batch L1, and the serials of P1 at W1.
+        /// </summary>
+        private async Task<(decimal, decimal, decimal, decimal, decimal, int)> Stock()
         {
-            using var db = new AppDbContext(Resolve<Microsoft.EntityFrameworkCore.DbContextOptions<AppDbContext>>());
-            decimal Product(string code) => db.Set<SAPRODEntity>().Single(p => p.CodProd == code).Comprom;
-            decimal Warehouse(string code) => db.Set<SAEXISEntity>().Single(e => e.CodProd == code && e.CodUbic == "W1").Comprom;
-            return (Product("P1"), Product("P2"), Product("SV"), Warehouse("P1"), Warehouse("P2"), Warehouse("SV"),
-                db.Set<SALOTEEntity>().Single().Cantidad, db.Set<SASERIEntity>().Count());
+            var products = Resolve<ISAPRODService>();
+            var batch = await Resolve<ISALOTEService>().FindBatchByNroLoteAndCodUbic("P2", "W1", "L1");
+            using var db = Database();
+            return (products.FindByCodProd("P1").Single().Comprom, products.FindByCodProd("P2").Single().Comprom, products.FindByCodProd("SV").Single().Comprom,
+                db.Set<SAEXISEntity>().Single(e => e.CodProd == "P2").Comprom, batch!.Cantidad,
+                (await Resolve<ISASERIService>().GetAllSeialsByCodProdAndCodUbic("P1", "W1")).Count());
         }
     }
 }

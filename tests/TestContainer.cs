@@ -23,9 +23,14 @@ namespace Tests
             return Container.Resolve<T>();
         }
 
+        protected AppDbContext Database()
+        {
+            return new AppDbContext(Resolve<Microsoft.EntityFrameworkCore.DbContextOptions<AppDbContext>>());
+        }
+
         protected void Seed(params object[] rows)
         {
-            using var db = new AppDbContext(Resolve<Microsoft.EntityFrameworkCore.DbContextOptions<AppDbContext>>());
+            using var db = Database();
             db.AddRange(rows);
             db.SaveChanges();
         }

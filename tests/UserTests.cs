@@ -29,7 +29,7 @@ namespace Tests
 
             await service.SetSystemCurrentMonth();
             Assert.Equal("202612", await service.GetSystemCurrentMonth());
-            using (var db = new Repository.AppDbContext(Resolve<Microsoft.EntityFrameworkCore.DbContextOptions<Repository.AppDbContext>>()))
+            using (var db = Database())
             {
                 db.Set<SACONFEntity>().Single().MesActual = "202701";
                 db.SaveChanges();

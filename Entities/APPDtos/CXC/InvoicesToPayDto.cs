@@ -1,6 +1,7 @@
 namespace Entities.APPDtos.CXC
 {
-    public class InvoicesToPayDto
+    public class InvoicesToPayDto : AccountStateDto
     {
+        public string Moneda { get; set; } = "USD";
     }
 }

@@ -1,6 +1,11 @@
 namespace Entities.APPDtos.CXC.DocumentDetailed
 {
-    public class DocumentDetailedDto
+    /// <summary>
+    /// A document with the rows applied to it: notes, withholdings and payments.
+    /// </summary>
+    public class DocumentDetailedDto : AccountStateDto
     {
+        public string? Descrip { get; set; }
+        public List<AccountStateDto> Applied { get; set; } = new();
     }
 }
