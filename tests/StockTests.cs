@@ -87,6 +87,10 @@ namespace Tests
             Assert.True((await service.DeleteInvoiceFile(stored)).success);
             Assert.Equal((0m, 0m, 0m, 0m, 10m, 1), await Stock());
             Assert.Null(service.GetDocumentsByDocumentTypeAndInvoiceNumber("E", "100"));
+            using (var db = Database())
+            {
+                Assert.Equal(0, db.Set<SAFACTItemEntity>().Count() + db.Set<SAFACTSerialEntity>().Count());
+            }
             var (success, message) = await service.DeleteInvoiceFile(new SAFACTEntity { TipoFac = "E", NumeroD = "100" });
             Assert.False(success);
             Assert.NotEmpty(message);
