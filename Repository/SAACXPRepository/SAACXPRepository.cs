@@ -47,8 +47,12 @@ namespace Repository.SAACXPRepository
             advance.CodCta = codCta;
             var (success, message) = await SaveAsync(async db =>
             {
+                if (!await db.Set<SBCTASEntity>().AnyAsync(c => c.CodCta == codCta))
+                {
+                    return "Bank account not found";
+                }
                 db.Add(advance);
-                return await db.Set<SBCTASEntity>().AnyAsync(c => c.CodCta == codCta) ? null : "Bank account not found";
+                return null;
             });
             return (advance.NroUnico, success, message);
         }
@@ -117,9 +121,13 @@ namespace Repository.SAACXPRepository
             {
                 var document = await db.Set<SAACXPEntity>().FindAsync(invoice.NroUnico);
                 var refusal = Lower(document, invoice.Monto);
-                (note.CodProv, note.Moneda) = (document?.CodProv ?? string.Empty, document?.Moneda ?? note.Moneda);
+                if (refusal is not null)
+                {
+                    return refusal;
+                }
+                (note.CodProv, note.Moneda) = (document!.CodProv, document.Moneda);
                 db.Add(note);
-                return refusal;
+                return null;
             });
             return (note.NroUnico, success, message);
         }
@@ -137,7 +145,9 @@ namespace Repository.SAACXPRepository
                 balance += row.TipoCxP is SAACXPEntity.Invoice or SAACXPEntity.DebitNote ? row.Monto : -row.Monto;
                 if (row.Fecha >= dateFrom)
                 {
-                    transactions.Add(new AccountStateDto { NroUnico = row.NroUnico, TipoCxP = row.TipoCxP, NumeroD = row.NumeroD, Fecha = row.Fecha, Monto = row.Monto, Saldo = balance });
+                    var transaction = ToDto<AccountStateDto>(row);
+                    transaction.Saldo = balance;
+                    transactions.Add(transaction);
                 }
             }
             return (transactions, success, message);
@@ -183,9 +193,9 @@ namespace Repository.SAACXPRepository
                 {
                     return (null, false, "Document not found");
                 }
-                var detail = new DocumentDetailedDto { NroUnico = nrounico, TipoCxP = document.TipoCxP, NumeroD = document.NumeroD, Fecha = document.Fecha, Monto = document.Monto, Saldo = document.Saldo, Descrip = document.Descrip };
-                detail.Applied.AddRange(await db.Set<SAACXPEntity>().Where(r => r.NroUnicoDoc == nrounico)
-                    .Select(r => new AccountStateDto { NroUnico = r.NroUnico, TipoCxP = r.TipoCxP, NumeroD = r.NumeroD, Fecha = r.Fecha, Monto = r.Monto }).ToListAsync());
+                var detail = ToDto<DocumentDetailedDto>(document);
+                detail.Descrip = document.Descrip;
+                detail.Applied.AddRange((await db.Set<SAACXPEntity>().Where(r => r.NroUnicoDoc == nrounico).ToListAsync()).Select(ToDto<AccountStateDto>));
                 detail.Applied.AddRange(await db.Set<SAACXPApplicationEntity>().Where(a => a.NroUnicoDoc == nrounico)
                     .Select(a => new AccountStateDto { NroUnico = a.Pago.NroUnico, TipoCxP = a.Pago.TipoCxP, NumeroD = a.Pago.NumeroD, Fecha = a.Pago.Fecha, Monto = a.Monto }).ToListAsync());
                 return (detail, true, string.Empty);
@@ -210,6 +220,11 @@ namespace Repository.SAACXPRepository
             });
         }
 
+        private static T ToDto<T>(SAACXPEntity row) where T : AccountStateDto, new()
+        {
+            return new T { NroUnico = row.NroUnico, TipoCxP = row.TipoCxP, NumeroD = row.NumeroD, Fecha = row.Fecha, Monto = row.Monto, Saldo = row.Saldo };
+        }
+
         private static SAACXPEntity NewRow(CxCAdvancePayDto data, string type, decimal amount)
         {
             return new SAACXPEntity { CodProv = data.CodProv, TipoCxP = type, NumeroD = data.NumeroD, Descrip = data.Descrip, Fecha = data.Fecha, Monto = amount, Saldo = amount, Moneda = data.Moneda };
@@ -231,7 +246,12 @@ namespace Repository.SAACXPRepository
         private async Task<(ICollection<T>, bool, string)> WithBalanceAsync<T>(Expression<Func<SAACXPEntity, bool>> predicate) where T : InvoicesToPayDto, new()
         {
             var (rows, success, message) = await ListAsync<SAACXPEntity>(q => q.Where(predicate).Where(r => r.Saldo > 0).OrderBy(r => r.Fecha).ThenBy(r => r.NroUnico));
-            return (rows.Select(r => new T { NroUnico = r.NroUnico, TipoCxP = r.TipoCxP, NumeroD = r.NumeroD, Fecha = r.Fecha, Monto = r.Monto, Saldo = r.Saldo, Moneda = r.Moneda }).ToList(), success, message);
+            return (rows.Select(r =>
+            {
+                var document = ToDto<T>(r);
+                document.Moneda = r.Moneda;
+                return document;
+            }).ToList(), success, message);
         }
 
         private async Task<(ICollection<WithholdingDto>, bool, string)> GetWithholdings(string codProv, string type)
