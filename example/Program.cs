@@ -43,5 +43,5 @@ if (status != 1)
     Console.WriteLine($"Login failed: {loginMessage}");
     return;
 }
-users.SetCurrentUser("ADMIN");
+await users.SetCurrentUser("ADMIN");
 Console.WriteLine($"{users.GetCurrentUser()!.CodUsua} logged in at branch {users.GetCurrentUserBranchID()} {users.GetCurrentUserBranchName()}, warehouse {users.GetCurrentWorkstationWarehouse()}");

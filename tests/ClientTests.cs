@@ -64,7 +64,8 @@ namespace Tests
             client.Saldo = 9;
             Assert.True((await _service.UpdateClientAsync(client)).success);
 
-            await _service.UpdateContactData("C1", "Ana B", "St 1", "St 2", "111", "222", "a@b.c", "Ana Order");
+            Assert.False((await _service.UpdateContactData("C2", "", "", "", "", "", "", "")).success);
+            Assert.True((await _service.UpdateContactData("C1", "Ana B", "St 1", "St 2", "111", "222", "a@b.c", "Ana Order")).success);
             (client, _, _) = await _service.GetClientByCodClieAsync("C1");
             Assert.Equal(("Ana B", "St 1", "St 2", "111", "222", "a@b.c", "Ana Order", 9m),
                 (client.Descrip, client.Direc1, client.Direc2, client.Telef, client.Movil, client.Email, client.DescOrder, client.Saldo));

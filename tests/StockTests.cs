@@ -79,6 +79,7 @@ namespace Tests
             order.Serials.Add(new SAFACTSerialEntity { CodItem = "P1", NroSerial = "S1", CodUbic = "W1" });
 
             Assert.True((await service.InsertNewOrder(order)).succcess);
+            Assert.False((await service.InsertNewOrder(order)).succcess);
             Assert.Equal((1m, 3m, 0m, 3m, 7m, 0), await Stock());
 
             var stored = service.GetDocumentsByDocumentTypeAndInvoiceNumber("E", "100")!;
@@ -91,9 +92,10 @@ namespace Tests
             {
                 Assert.Equal(0, db.Set<SAFACTItemEntity>().Count() + db.Set<SAFACTSerialEntity>().Count());
             }
-            var (success, message) = await service.DeleteInvoiceFile(new SAFACTEntity { TipoFac = "E", NumeroD = "100" });
+            var (success, message) = await service.DeleteInvoiceFile(stored);
             Assert.False(success);
             Assert.NotEmpty(message);
+            Assert.Equal((0m, 0m, 0m, 0m, 10m, 1), await Stock());
         }
 
         [Fact]

@@ -89,12 +89,14 @@ namespace Tests
                 new SSFIELDPERMEntity { CodUsua = "_N_05", TableName = "SAPROV", FieldName = "Saldo", Permiso = 3 });
             var service = Resolve<ISSUSRSService>();
 
-            service.SetCurrentUser("ANA");
+            await service.SetCurrentUser("ANA");
             Assert.Equal(("ANA", 7, "Centro", "W1", "3"), (service.GetCurrentUser()!.CodUsua, service.GetCurrentUserBranchID(), service.GetCurrentUserBranchName(), service.GetCurrentWorkstationWarehouse(), service.GetUserLevel()));
             Assert.Equal((1, 0, 1), Assert.Single(await service.GetUserFieldsPermisologyAsync("SACLIE")));
 
-            service.SetCurrentUser("BEA");
+            await service.SetCurrentUser("BEA");
             Assert.Equal((2, 1, 0), Assert.Single(await service.GetUserFieldsPermisologyAsync("SACLIE")));
+            File.WriteAllLines("Workstation.cfg", new[] { "x", "Centro" });
+            await Assert.ThrowsAsync<FormatException>(() => service.SetCurrentUser("ANA"));
             File.Delete("Workstation.cfg");
         }
     }

@@ -10,14 +10,10 @@ namespace Repository.SSUSRSRepository
         {
         }
 
-        /// <summary>
-        /// Runs to the end before it returns, so that SetCurrentUser, which does not wait for it,
-        /// has the user when it returns.
-        /// </summary>
-        public Task<SSUSRSEntity?> GetUserByCodProd(string codUsua)
+        public async Task<SSUSRSEntity?> GetUserByCodProd(string codUsua)
         {
             using var db = NewContext();
-            return Task.FromResult(db.Set<SSUSRSEntity>().AsNoTracking().FirstOrDefault(u => u.CodUsua == codUsua));
+            return await db.Set<SSUSRSEntity>().AsNoTracking().FirstOrDefaultAsync(u => u.CodUsua == codUsua);
         }
 
         /// <summary>

@@ -59,9 +59,9 @@ namespace Services.SACLIEService
         /// </summary>
         public async Task<(bool, string)> UpdateContactData(string codClie, string descrip, string direc1, string direc2, string telef, string movil, string email, string nameOrder)
         {
-            // Status and message from the lookup are discarded, so an unknown codClie leaves
-            // client null and the next line throws.
-            var (client, _, _) = await _clientsRepository.GetClientByCodClieAsync(codClie);
+            var (client, status, message) = await _clientsRepository.GetClientByCodClieAsync(codClie);
+            if (!status)
+                return (false, message);
             client.Descrip = descrip;
             client.Direc1 = direc1;
             client.Direc2 = direc2;
@@ -69,10 +69,7 @@ namespace Services.SACLIEService
             client.Movil = movil;
             client.Email = email; 
             client.DescOrder = nameOrder;
-            // The update result is discarded; this method always reports success once the update
-            // returns.
-            await _clientsRepository.UpdateClientAsync(client);
-            return (true, "");
+            return await _clientsRepository.UpdateClientAsync(client);
         }
     }
 }

@@ -38,6 +38,10 @@ namespace Services.SAFACTService
         /// </summary>
         public async Task<(bool, string)> DeleteInvoiceFile(SAFACTEntity safact)
         {
+            // The document goes first, so a failed delete changes no stock or serial.
+            var response = await _safactRepository.DeleteInvoiceFile(safact.NumeroD, safact.TipoFac);
+            if (!response.Item1)
+                return (false, response.Item2);
             foreach (var invoiceItem in safact.InvoiceItems)
             {
                 // Only non-service items (EsServ == 0) touch stock.
@@ -54,7 +58,7 @@ namespace Services.SAFACTService
                 }
             }
 
-            // Serials taken by the order are put back before the document row is removed.
+            // Serials taken by the order are put back.
             if (safact.Serials.Count > 0)
             {
                 foreach (var serial in safact.Serials)
@@ -62,12 +66,9 @@ namespace Services.SAFACTService
                     await _saseriRepository.AddSerial(serial.CodItem, serial.NroSerial, serial.CodUbic);
                 }
             }
-            // All stock and serial updates have already run by this point, so a failed delete
-            // leaves them applied.
-            var response = await _safactRepository.DeleteInvoiceFile(safact.NumeroD, safact.TipoFac);
             // On success the message slot holds the literal "errorMessage", so callers should
             // check only the flag.
-            return response.Item1 ? (true, "errorMessage") : (false, response.Item2);
+            return (true, "errorMessage");
         }
 
         public (ICollection<SAFACTEntity>?, int) GetAllDocumentsByDocumentTypeAndFilter(string tipoFac, int skip, string filter)
@@ -83,11 +84,14 @@ namespace Services.SAFACTService
         }
 
         /// <summary>
-        /// Commits stock and takes serials before inserting the document, in the reverse order of
-        /// DeleteInvoiceFile.
+        /// Inserts the document, then commits stock and takes serials, as DeleteInvoiceFile does in
+        /// reverse; a failed insert changes nothing.
         /// </summary>
         public async Task<(bool, string)> InsertNewOrder(SAFACTEntity safact)
         {
+            var response = await _safactRepository.InsertNewInvoiceFile(safact);
+            if (!response.Item1)
+                return (false, response.Item2);
             foreach (var invoiceItem in safact.InvoiceItems)
             {
                 if (invoiceItem.EsServ == 0)
@@ -113,8 +117,7 @@ namespace Services.SAFACTService
                 }
             }
 
-            var response = await _safactRepository.InsertNewInvoiceFile(safact);
-            return response.Item1 ? (true, "errorMessage") : (false, response.Item2);
+            return (true, "errorMessage");
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Services.SSUSRSService
         /// status carries the login result and message explains it.
         /// </summary>
         Task<(int status, string message)> VerificationLogin(NetworkCredential credential);
-        void SetCurrentUser(string codUsua);
+        Task SetCurrentUser(string codUsua);
         SSUSRSEntity? GetCurrentUser();
         /// <summary>
         /// Nullable because no user may be set yet; call SetCurrentUser first.

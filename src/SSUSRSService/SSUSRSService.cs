@@ -68,14 +68,14 @@ namespace Services.SSUSRSService
 
         public string GetUserLevel() 
         {
-            return _currentUser.SData1.Substring(76, 1);
+            return _currentUser?.SData1.Substring(76, 1);
         }
 
         /// <summary>
         /// The user is loaded before the workstation file is read, so the user is set even when the
         /// file is absent.
         /// </summary>
-        public async void SetCurrentUser(string codUsua)
+        public async Task SetCurrentUser(string codUsua)
         {
             _currentUser = await _userRepository.GetUserByCodProd(codUsua);
             try
