@@ -84,8 +84,8 @@ namespace Services.SAFACTService
         }
 
         /// <summary>
-        /// Inserts the document, then commits stock and takes serials, as DeleteInvoiceFile does in
-        /// reverse; a failed insert changes nothing.
+        /// Inserts the document, then commits stock and takes serials; a failed insert changes
+        /// nothing.
         /// </summary>
         public async Task<(bool, string)> InsertNewOrder(SAFACTEntity safact)
         {
