@@ -17,8 +17,7 @@ namespace Services.SAVENDService
         {
             // The repository reports its own total record count, which is passed through
             // unchanged.
-            var sendsResult = await _savendRepository.GetAllSellersWithFilterAsync(filter, skip);
-            (var sends, var recordsFound, bool succ, var error) = sendsResult;
+            (var sellers, var recordsFound, bool succ, var error) = await _savendRepository.GetAllSellersWithFilterAsync(filter, skip);
 
             if (!succ)
             {
@@ -28,9 +27,9 @@ namespace Services.SAVENDService
             }
 
             // At most 30 sellers are exposed, whatever the repository returned.
-            var endsObervableCollection = new ObservableCollection<SAVENDEntity>(sends.Take(30));
+            var sellersObservableCollection = new ObservableCollection<SAVENDEntity>(sellers.Take(30));
 
-            return (endsObervableCollection,  recordsFound, succ, error); 
+            return (sellersObservableCollection,  recordsFound, succ, error); 
         }
         public async Task<(SAVENDEntity, bool, string)> GetSellerByCodVend(string codVend)
         {
