@@ -18,9 +18,9 @@ namespace Services.SAPRODService
             _sacodbarRepository = sacodbarRepository;
         }
 
-        public ICollection<SAPRODEntity> FindByCodProd(string CodProd)
+        public ICollection<SAPRODEntity> FindByCodProd(string codProd)
         {
-            return _productsRepository.FindByCodProd(CodProd);
+            return _productsRepository.FindByCodProd(codProd);
         }
 
         public ICollection<SAPRODEntity> FindByDescrip(string descrip)
@@ -40,10 +40,9 @@ namespace Services.SAPRODService
             // rows mean 30 sequential round trips.
             foreach (var prod in productsObservableCollection) 
             {
-                var existen = await _saexisRepository.GetCurrentExistenceByBranchID(prod.CodProd, branchID);
                 // This overwrites Existen on the entity instances held in the collection,
                 // replacing any value the product query set.
-                prod.Existen = existen;
+                prod.Existen = await _saexisRepository.GetCurrentExistenceByBranchID(prod.CodProd, branchID);
             }
 
             return (productsObservableCollection, recordsFound);

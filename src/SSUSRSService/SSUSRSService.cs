@@ -28,8 +28,7 @@ namespace Services.SSUSRSService
 
         public async Task<(int, string)> VerificationLogin(NetworkCredential credential)
         {
-            var result = await _userRepository.VerificateLogin(credential);
-            return (result.Item1, result.Item2);
+            return await _userRepository.VerificateLogin(credential);
         }
 
         public string GetCurrentUserBranchName() 
@@ -41,19 +40,19 @@ namespace Services.SSUSRSService
         {
             // User-specific field permissions are keyed "_U_" plus the user code; an empty result
             // falls back to the user's level.
-            var permologyFields = await _userRepository.GetUserFieldsPermisologyAsync("_U_" + _currentUser.CodUsua, tableName);
+            var permisologyFields = await _userRepository.GetUserFieldsPermisologyAsync("_U_" + _currentUser.CodUsua, tableName);
 
-            if (permologyFields.Count <= 0)
+            if (permisologyFields.Count <= 0)
             {
                 // The level is the single character at index 76 of SData1, so SData1 must be at
                 // least 77 characters long.
                 var level = _currentUser.SData1.Substring(76, 1);
                 // Level profiles are keyed "_N_" plus the level padded to two digits, so level "3"
                 // becomes "_N_03".
-                permologyFields = await _userRepository.GetUserFieldsPermisologyAsync("_N_" + level.PadLeft(2, '0'), tableName);
+                permisologyFields = await _userRepository.GetUserFieldsPermisologyAsync("_N_" + level.PadLeft(2, '0'), tableName);
             }
             
-            return permologyFields;
+            return permisologyFields;
         }
 
         public string GetCurrentWorkstationWarehouse()
