@@ -27,8 +27,7 @@ namespace Services.SAPROVService
         {
             // One extra row is requested beyond the page size, so a full page plus one shows that
             // another page exists.
-            var providersResult = await _providersRepository.GetAllWithFilterAsync(filter, onlyWithBalance, skip, take+1);
-            (var providers, var recordsFound, bool succ, var error) = providersResult;
+            (var providers, var recordsFound, bool succ, var error) = await _providersRepository.GetAllWithFilterAsync(filter, onlyWithBalance, skip, take+1);
 
             // On failure the collection is null and the count zero; the error text comes from the
             // repository.

@@ -30,11 +30,7 @@ namespace Services.SASERVService
         {
             // The repository already returns an ObservableCollection and total count, so nothing
             // is trimmed here.
-            var result = await _saservRepository.GetAllActiveServices(skip, filter);
-            var servs = result.Item1;
-            var recordsFound = result.Item2;
-
-            return (servs, recordsFound);
+            return await _saservRepository.GetAllActiveServices(skip, filter);
         }
     }
 }
